@@ -1,6 +1,7 @@
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.Runtime.Serialization;
+using System.ServiceModel;
 
 namespace ImageLibrarySL.ImageLibraryEditService
 {
@@ -61,6 +62,42 @@ namespace ImageLibrarySL.ImageLibraryEditService
 		public InjectImageResponseBody(int InjectImageResult)
 		{
 			this.InjectImageResult = InjectImageResult;
+		}
+	}
+
+	[MessageContract(IsWrapped = false)]
+	public class InjectImageRequest
+	{
+		[MessageBodyMember(Name = "InjectImageRequest")]
+		public InjectImageRequestBody Body;
+
+		public InjectImageRequest()
+		{
+		}
+
+		public InjectImageRequest(InjectImageRequestBody Body)
+		{
+			this.Body = Body;
+		}
+	}
+
+	[MessageContract(IsWrapped = false)]
+	public class InjectImageResponse
+	{
+		[MessageBodyMember(Name = "InjectImageResponse")]
+		public InjectImageResponseBody Body;
+	}
+
+	public class imagelib_editSoapClient : ClientBase<imagelib_editSoap>, imagelib_editSoap
+	{
+		System.IAsyncResult imagelib_editSoap.BeginInjectImage(InjectImageRequest request, System.AsyncCallback callback, object asyncState)
+		{
+			return Channel.BeginInjectImage(request, callback, asyncState);
+		}
+
+		InjectImageResponse imagelib_editSoap.EndInjectImage(System.IAsyncResult result)
+		{
+			return Channel.EndInjectImage(result);
 		}
 	}
 }
