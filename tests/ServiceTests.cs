@@ -10,11 +10,16 @@ public class ServiceTests
 {
 	static ServiceHost host;
 
+	// Mono reads the client configuration unsafely when clients are first made on several threads at once.
 	internal static void StartServer()
 	{
 		lock (typeof(ServiceTests))
 			if (host == null)
+			{
 				host = ImageLibraryServer.Server.Start(AppDomain.CurrentDomain.BaseDirectory);
+				new imagelib_editSoapClient();
+				new imagelib_readSoapClient();
+			}
 	}
 
 	// The first WCF call in a process takes seconds.

@@ -179,7 +179,7 @@ namespace ImageLibrarySL.ImageLibraryGetService
 		}
 	}
 
-	public class imagelib_readSoapClient : ClientBase<imagelib_readSoap>, imagelib_readSoap
+	public class imagelib_readSoapClient : ClientBase<imagelib_readSoap>
 	{
 		public event EventHandler<GetImageByIdCompletedEventArgs> GetImageByIdCompleted;
 
@@ -211,56 +211,6 @@ namespace ImageLibrarySL.ImageLibraryGetService
 					if (SearchForImagesCompleted != null) SearchForImagesCompleted(this, new SearchForImagesCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 				},
 				null);
-		}
-
-		IAsyncResult imagelib_readSoap.BeginGetImageById(GetImageByIdRequest request, AsyncCallback callback, object asyncState)
-		{
-			return Channel.BeginGetImageById(request, callback, asyncState);
-		}
-
-		GetImageByIdResponse imagelib_readSoap.EndGetImageById(IAsyncResult result)
-		{
-			return Channel.EndGetImageById(result);
-		}
-
-		IAsyncResult imagelib_readSoap.BeginSearchForImages(SearchForImagesRequest request, AsyncCallback callback, object asyncState)
-		{
-			return Channel.BeginSearchForImages(request, callback, asyncState);
-		}
-
-		SearchForImagesResponse imagelib_readSoap.EndSearchForImages(IAsyncResult result)
-		{
-			return Channel.EndSearchForImages(result);
-		}
-
-		IAsyncResult imagelib_readSoap.BeginGetImageByUrl(GetImageByUrlRequest request, AsyncCallback callback, object asyncState)
-		{
-			return Channel.BeginGetImageByUrl(request, callback, asyncState);
-		}
-
-		GetImageByUrlResponse imagelib_readSoap.EndGetImageByUrl(IAsyncResult result)
-		{
-			return Channel.EndGetImageByUrl(result);
-		}
-
-		IAsyncResult imagelib_readSoap.BeginGetGallery(GetGalleryRequest request, AsyncCallback callback, object asyncState)
-		{
-			return Channel.BeginGetGallery(request, callback, asyncState);
-		}
-
-		GetGalleryResponse imagelib_readSoap.EndGetGallery(IAsyncResult result)
-		{
-			return Channel.EndGetGallery(result);
-		}
-
-		IAsyncResult imagelib_readSoap.BeginGetAllGalleries(GetAllGalleriesRequest request, AsyncCallback callback, object asyncState)
-		{
-			return Channel.BeginGetAllGalleries(request, callback, asyncState);
-		}
-
-		GetAllGalleriesResponse imagelib_readSoap.EndGetAllGalleries(IAsyncResult result)
-		{
-			return Channel.EndGetAllGalleries(result);
 		}
 	}
 }
