@@ -22,7 +22,6 @@ public class ServiceTests
 			}
 	}
 
-	// The first WCF call in a process takes seconds.
 	internal static async Task<T> Within<T>(TaskCompletionSource<T> done)
 	{
 		Assert.Same(done.Task, await Task.WhenAny(done.Task, Task.Delay(30000)));

@@ -59,7 +59,6 @@ namespace ImageLibraryServer
 			host.AddServiceEndpoint(typeof(IRead), Soap(), "imagelib_read.asmx");
 			host.AddServiceEndpoint(typeof(IEdit), Soap(), "imagelib_edit.asmx");
 			host.AddServiceEndpoint(typeof(IFiles), new WebHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact }, "").Behaviors.Add(new WebHttpBehavior());
-			host.Description.Behaviors.Find<ServiceDebugBehavior>().HttpHelpPageEnabled = false;
 			host.Open();
 			return host;
 		}
