@@ -29,14 +29,15 @@ namespace ImageLibrarySL
 		
 		public void LoadImage(int ImageID)
 		{
-			getClient.GetImageByIdCompleted += new EventHandler<GetImageByIdCompletedEventArgs>(getClient_GetImageByIdCompleted);
 			getClient.GetImageByIdAsync(new GetImageByIdRequest(new GetImageByIdRequestBody(ImageID)));
 		}
 
 		void getClient_GetImageByIdCompleted(object sender, GetImageByIdCompletedEventArgs e)
 		{
-			
-			DisplayImage = e.Result.Body.GetImageByIdResult;
+			if (e.Error == null)
+				DisplayImage = e.Result.Body.GetImageByIdResult;
+			else
+				MessageBox.Show("There was an error loading the image: " + e.Error.Message);
 		}
 		
 		public void Display()
@@ -67,6 +68,7 @@ namespace ImageLibrarySL
 		{
 			InitializeComponent();
 			getClient = new imagelib_readSoapClient();
+			getClient.GetImageByIdCompleted += new EventHandler<GetImageByIdCompletedEventArgs>(getClient_GetImageByIdCompleted);
 		}
 
 		private void CropViewToggle_Checked(object sender, System.Windows.RoutedEventArgs e)

@@ -120,7 +120,10 @@ namespace ImageLibrarySL
 
         private void upl_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            MessageBox.Show("All Image Upload Complete");
+            if (e.Error == null)
+                MessageBox.Show("All Image Upload Complete");
+            else
+                MessageBox.Show("There was an error uploading the images: " + e.Error.Message);
         }
 
         private void upl_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
