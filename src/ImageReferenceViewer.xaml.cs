@@ -94,7 +94,7 @@ namespace ImageLibrarySL
 			int displayedcolumns = AccordianPanel.ColumnDefinitions.Count;
 			
 			int normalwidth = 30;
-			double maximizedwidth = LayoutRoot.ActualWidth - (30 * (displayedcolumns - 1));
+			double maximizedwidth = LayoutRoot.ActualWidth - (normalwidth * (displayedcolumns - 1));
 
 			int maximizedColumnIndex = -1;
 
