@@ -37,7 +37,7 @@ namespace ImageLibrarySL
 			AppContext.Current.AppRibbon = this.RibbonCtrl;
 			AppContext.Current.AppImageWinHost = this.hostImages;
 			
-			// The Image tab stays hidden until RibbonButton_ButtonClick_2 shows it.
+			// The Image tab stays hidden until ShowImageTab_ButtonClick shows it.
 			this.RibbonCtrl.SetTabInvisible("Image");
 		}
 		
@@ -164,12 +164,12 @@ namespace ImageLibrarySL
             }
         }
 		
-		private void RibbonButton_ButtonClick_1(object sender, MouseButtonEventArgs e)
+		private void HideImageTab_ButtonClick(object sender, MouseButtonEventArgs e)
 		{
 			RibbonCtrl.SetTabInvisible("Image");
 		}
 
-		private void RibbonButton_ButtonClick_2(object sender, MouseButtonEventArgs e)
+		private void ShowImageTab_ButtonClick(object sender, MouseButtonEventArgs e)
 		{
 			RibbonCtrl.SetTabVisible("Image");
 		}
